@@ -1,4 +1,3 @@
-using load_inputs;
 using System;
 using System.Collections.Generic;
 using System.Data;

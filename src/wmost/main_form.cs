@@ -1,0 +1,81 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace wmost
+{
+    //Start window: choose the watershed model whose outputs are processed
+    public class main_form : Form
+    {
+        private IContainer components;
+        private Label lbl_welcome;
+        private Button b_swat;
+
+        public main_form()
+        {
+            InitializeComponent();
+        }
+
+        private void b_swat_Click(object sender, EventArgs e)
+        {
+            swat_form form = new swat_form();
+            form.Show();
+            this.Hide();
+        }
+
+        private void main_form_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            Application.Exit();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lbl_welcome = new Label();
+            this.b_swat = new Button();
+            this.SuspendLayout();
+            // 
+            // lbl_welcome
+            // 
+            this.lbl_welcome.Location = new Point(12, 9);
+            this.lbl_welcome.Name = "lbl_welcome";
+            this.lbl_welcome.Size = new Size(340, 60);
+            this.lbl_welcome.TabIndex = 0;
+            this.lbl_welcome.Text = "HydroProcessor turns the outputs of an HSPF or SWAT watershed model into WMOST input files. Select the model whose outputs you will process.";
+            // 
+            // b_swat
+            // 
+            this.b_swat.Location = new Point(190, 80);
+            this.b_swat.Name = "b_swat";
+            this.b_swat.Size = new Size(100, 23);
+            this.b_swat.TabIndex = 2;
+            this.b_swat.Text = "SWAT";
+            this.b_swat.UseVisualStyleBackColor = true;
+            this.b_swat.Click += new EventHandler(this.b_swat_Click);
+            // 
+            // main_form
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.BackColor = SystemColors.GradientInactiveCaption;
+            this.ClientSize = new Size(364, 121);
+            this.Controls.Add(this.b_swat);
+            this.Controls.Add(this.lbl_welcome);
+            this.MaximizeBox = false;
+            this.Name = "main_form";
+            this.StartPosition = FormStartPosition.CenterScreen;
+            this.Text = "HydroProcessor";
+            this.FormClosed += new FormClosedEventHandler(this.main_form_FormClosed);
+            this.ResumeLayout(false);
+        }
+    }
+}
