@@ -49,7 +49,6 @@ namespace WMOST.SWAT
             swat.database_output = database_output;
             swat.Show();
             swat.Refresh();
-            swat.Hide();
             this.Close();
         }
 

@@ -96,7 +96,7 @@ namespace WMOST.SWAT
             this.Hide();
         }
 
-        private void swat_model_run_FormClosing(object sender, FormClosingEventArgs e)
+        private void swat_model_run_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();
         }
@@ -178,7 +178,7 @@ namespace WMOST.SWAT
             this.Name = "swat_model_run";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Overview of parameters";
-            this.FormClosing += new FormClosingEventHandler(this.swat_model_run_FormClosing);
+            this.FormClosed += new FormClosedEventHandler(this.swat_model_run_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -139,7 +139,7 @@ namespace WMOST.SWAT
             this.Hide();
         }
 
-        private void swat_select_date_FormClosing(object sender, FormClosingEventArgs e)
+        private void swat_select_date_FormClosed(object sender, FormClosedEventArgs e)
         {
             Application.Exit();
         }
@@ -249,7 +249,7 @@ namespace WMOST.SWAT
             this.Name = "swat_select_date";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Select date range";
-            this.FormClosing += new FormClosingEventHandler(this.swat_select_date_FormClosing);
+            this.FormClosed += new FormClosedEventHandler(this.swat_select_date_FormClosed);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
