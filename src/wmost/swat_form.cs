@@ -35,11 +35,15 @@ namespace wmost
             InitializeComponent();
         }
 
-        //the Back buttons that return here set the fields after Show: the lists show them once the form is up
+        //the Back buttons that return here set the fields after Show (and Mono raises Shown inside Show):
+        //the lists show them once those handlers are done
         private void swat_form_Shown(object sender, EventArgs e)
         {
-            cb_version.SelectedItem = version;
-            cb_database.SelectedItem = database_output;
+            BeginInvoke((MethodInvoker)delegate
+            {
+                cb_version.SelectedItem = version;
+                cb_database.SelectedItem = database_output;
+            });
         }
 
         private void b_input_folder_Click(object sender, EventArgs e)

@@ -280,5 +280,30 @@ namespace HydroProcessor.Tests
             Assert.Equal(swat2012.Values.Select(d => d.ru), swat2009.Values.Select(d => d.ru));
             Assert.Equal((12.4 * 0.12 + 0.35) / mm_day, swat2009[Tuple.Create(new DateTime(2000, 12, 28), 1)].ru, 9);
         }
+    
+        [Fact]
+        public void back_returns_to_the_setup_with_its_choices()
+        {
+            string input = ui.sample("swat");
+            string output = ui.temp_folder();
+            ui.run(() =>
+            {
+                swat_select_subbasin subbasin = new swat_select_subbasin();
+                subbasin.folder_path = input;
+                subbasin.output_folder_path = output;
+                subbasin.version = "SWAT2009";
+                subbasin.database_output = "Hydrology and Loadings";
+                subbasin.Show();
+                ui.click(subbasin, "b_back");
+                swat_form setup = ui.form<swat_form>();
+                Application.DoEvents();
+                Assert.Equal(input, setup.l_input_folder.Text);
+                Assert.Equal(output, setup.l_output_folder.Text);
+                Assert.Equal("SWAT2009", ui.control<ComboBox>(setup, "cb_version").SelectedItem);
+                Assert.Equal("Hydrology and Loadings", ui.control<ComboBox>(setup, "cb_database").SelectedItem);
+                ui.click(setup, "b_subbasin");
+                Assert.Equal(2, ui.form<swat_select_subbasin>().subbasins);
+            });
+        }
     }
 }
