@@ -10,11 +10,19 @@ namespace wmost
     {
         private IContainer components;
         private Label lbl_welcome;
+        private Button b_hspf;
         private Button b_swat;
 
         public main_form()
         {
             InitializeComponent();
+        }
+
+        private void b_hspf_Click(object sender, EventArgs e)
+        {
+            WMOSTapp.hspf_form form = new WMOSTapp.hspf_form(new WMOSTapp.hspf_model());
+            form.Show();
+            this.Hide();
         }
 
         private void b_swat_Click(object sender, EventArgs e)
@@ -41,6 +49,7 @@ namespace wmost
         private void InitializeComponent()
         {
             this.lbl_welcome = new Label();
+            this.b_hspf = new Button();
             this.b_swat = new Button();
             this.SuspendLayout();
             // 
@@ -51,6 +60,16 @@ namespace wmost
             this.lbl_welcome.Size = new Size(340, 60);
             this.lbl_welcome.TabIndex = 0;
             this.lbl_welcome.Text = "HydroProcessor turns the outputs of an HSPF or SWAT watershed model into WMOST input files. Select the model whose outputs you will process.";
+            // 
+            // b_hspf
+            // 
+            this.b_hspf.Location = new Point(70, 80);
+            this.b_hspf.Name = "b_hspf";
+            this.b_hspf.Size = new Size(100, 23);
+            this.b_hspf.TabIndex = 1;
+            this.b_hspf.Text = "HSPF";
+            this.b_hspf.UseVisualStyleBackColor = true;
+            this.b_hspf.Click += new EventHandler(this.b_hspf_Click);
             // 
             // b_swat
             // 
@@ -69,6 +88,7 @@ namespace wmost
             this.BackColor = SystemColors.GradientInactiveCaption;
             this.ClientSize = new Size(364, 121);
             this.Controls.Add(this.b_swat);
+            this.Controls.Add(this.b_hspf);
             this.Controls.Add(this.lbl_welcome);
             this.MaximizeBox = false;
             this.Name = "main_form";
