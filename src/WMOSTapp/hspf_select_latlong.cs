@@ -44,6 +44,16 @@ namespace WMOSTapp
             }
             mymodel.subbasin_id = int.Parse((string)cb_subbasin.SelectedItem);
             mymodel.latitude = latitude_val;
+            //Mono's DataGridView cannot add rows to the bound HRU table: there it starts with a row for each PLS of the subbasin
+            if (mymodel.model_hrus.Count == 0 && Type.GetType("Mono.Runtime") != null)
+            {
+                foreach (string pls in mymodel.uci.pls_dict[mymodel.subbasin_id.ToString()])
+                {
+                    string name;
+                    mymodel.uci.dict_hru_name.TryGetValue(int.Parse(pls), out name);
+                    mymodel.model_hrus.Add(new hru { pls_id = int.Parse(pls), hru_name = name });
+                }
+            }
             WMOST.hspf_indicate_hrulist form = new WMOST.hspf_indicate_hrulist(mymodel);
             form.Show();
             this.Hide();

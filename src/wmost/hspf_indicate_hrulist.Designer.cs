@@ -117,6 +117,7 @@ namespace WMOST
             this.Name = "hspf_indicate_hrulist";
             this.Text = "Select Hydrologic Response Units";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+            this.Shown += new System.EventHandler(this.hspf_indicate_hrulist_Shown);
             ((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -66,7 +66,7 @@ namespace WMOST
             }
             dataGridView1.EditMode = DataGridViewEditMode.EditOnKeystrokeOrF2; 
             dataGridView1.ReadOnly = false;
-            dataGridView1.AllowUserToAddRows = true;
+            dataGridView1.AllowUserToAddRows = Type.GetType("Mono.Runtime") == null; // Mono cannot add rows to the bound list: hspf_select_latlong fills it
         }
 
         //Validate
@@ -83,6 +83,11 @@ namespace WMOST
         private void button1_Click(object sender, EventArgs e)
         {
             add_datagrid(); // Formatting the dataGridview again as users may remove any columns
+        }
+
+        private void hspf_indicate_hrulist_Shown(object sender, EventArgs e)
+        {
+            add_datagrid(); // Mono builds the columns of the bound grid again when the form shows
         }
 
         //This function Takes all the inputs and assigns HRU IDs
@@ -352,7 +357,7 @@ namespace WMOST
                             if (!mymodel.uci.ils_dict[mymodel.subbasin_id.ToString()].Contains(ils_input))
                             {
                                 MessageBox.Show("The ILS ID you entered is not valid for the selected subbasin.");
-                                dataGridView1.Rows[row].Cells[col].Value = "";
+                                dataGridView1.Rows[row].Cells[col].Value = null;
                             }
                         }
                     }
@@ -377,7 +382,7 @@ namespace WMOST
                             if (!mymodel.uci.pls_dict[mymodel.subbasin_id.ToString()].Contains(pls_input))
                             {
                                 MessageBox.Show("The PLS ID you entered is not valid for the selected subbasin.");
-                                dataGridView1.Rows[row].Cells[col].Value = "";
+                                dataGridView1.Rows[row].Cells[col].Value = null;
                             }
                         }
                     }

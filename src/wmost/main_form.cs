@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace wmost
@@ -30,6 +32,27 @@ namespace wmost
             swat_form form = new swat_form();
             form.Show();
             this.Hide();
+        }
+
+        //Application.Exit asks the start window first, as it is the first form. Under Mono, Exit destroys the windows of
+        //other threads under them, and the "Please be patient" box that the HSPF screens show from a thread of its own
+        //then hangs that thread and the exit. So that Exit is put off: the box closes itself, then Exit comes again.
+        private void main_form_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            List<Form> boxes = Application.OpenForms.Cast<Form>().Where(f => f.InvokeRequired).ToList();
+            if (boxes.Count == 0) return;
+            e.Cancel = true;
+            foreach (Form box in boxes)
+                box.BeginInvoke((MethodInvoker)box.Close);
+            BeginInvoke((MethodInvoker)delegate
+            {
+                while (boxes.Any(box => Application.OpenForms.Cast<Form>().Contains(box)))
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Application.Exit();
+            });
         }
 
         private void main_form_FormClosed(object sender, FormClosedEventArgs e)
@@ -94,6 +117,7 @@ namespace wmost
             this.Name = "main_form";
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "HydroProcessor";
+            this.FormClosing += new FormClosingEventHandler(this.main_form_FormClosing);
             this.FormClosed += new FormClosedEventHandler(this.main_form_FormClosed);
             this.ResumeLayout(false);
         }

@@ -286,7 +286,6 @@ namespace HydroProcessor.HSPF_BatchProcessing
             mform.log_output = txt_overview.Text.ToString();
             mform.Show();
             mform.Refresh();
-            mform.Hide();
             Close();
         }
 
