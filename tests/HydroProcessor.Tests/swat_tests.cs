@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using wmost;
 using WMOST.SWAT;
@@ -83,13 +81,7 @@ namespace HydroProcessor.Tests
         {
             string input = ui.sample("swat");
             string output = ui.temp_folder();
-            string output_hru = Path.Combine(input, "output.hru");
-            string text = File.ReadAllText(output_hru);
-            if (cancel)
-            {
-                File.Delete(output_hru);
-                Process.Start("mkfifo", output_hru).WaitForExit();
-            }
+            pipe output_hru = cancel ? new pipe(Path.Combine(input, "output.hru")) : null;
             ui.run(() =>
             {
                 swat_form setup = new swat_form();
@@ -108,9 +100,9 @@ namespace HydroProcessor.Tests
                 if (cancel)
                 {
                     ui.click(ui.form<swat_batch_processing>(), "btn_cancel");
-                    Task.Run(() => File.WriteAllText(output_hru, text));
+                    output_hru.release(false);
                 }
-                ui.wait_for(() => ui.messages.Contains("Processing is complete, the application will close."));
+                ui.wait_for(() => ui.seen("Processing is complete, the application will close."));
             });
             return output;
         }

@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -27,9 +29,14 @@ namespace HydroProcessor.Tests
             {
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-                timer.Tick += (s, e) => close_message_boxes();
+                timer.Tick += (s, e) => close_message_boxes(false);
                 timer.Start();
-                foreach (Action action in work.GetConsumingEnumerable()) action();
+                while (true)
+                {
+                    Action action;
+                    if (work.TryTake(out action, 20)) action();
+                    Application.DoEvents();   //the timer also closes boxes that other threads left open
+                }
             });
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
@@ -42,7 +49,7 @@ namespace HydroProcessor.Tests
             ManualResetEvent done = new ManualResetEvent(false);
             work.Add(() =>
             {
-                messages.Clear();
+                lock (closing) messages.Clear();
                 Application.DoEvents();   //takes the quit that an earlier test's Application.Exit left
                 try { body(); }
                 catch (Exception e) { error = e; }
@@ -53,19 +60,47 @@ namespace HydroProcessor.Tests
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        static void close_message_boxes()
+        public const string patience = "Please be patient.\nThe processor may take a few minutes.";
+        static HashSet<Form> closing = new HashSet<Form>();
+        static System.Threading.Timer watcher = new System.Threading.Timer(s => { try { close_message_boxes(true); } catch (InvalidOperationException) { } }, null, 0, 10);
+
+        //The UI thread's timer closes the boxes of the UI thread. The "Please be patient" box that the HSPF screens
+        //show from a thread of their own is closed by that thread, from a watcher that runs while the UI thread is busy:
+        //Mono's Application.Exit destroys a box of another thread and leaves that thread hanging.
+        static void close_message_boxes(bool patient)
         {
-            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            lock (closing)
             {
-                messages.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                box.Close();
+                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (box.GetType().Name != "MessageBoxForm" || closing.Contains(box)) continue;
+                    string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                    if ((text == patience) != patient) continue;
+                    closing.Add(box);
+                    messages.Add(text);
+                    if (patient) box.BeginInvoke((MethodInvoker)box.Close);
+                    else box.Close();
+                }
             }
+        }
+
+        public static bool boxes_open()
+        {
+            try { return Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm" && !f.IsDisposed && f.Visible); }
+            catch (InvalidOperationException) { return true; }   //the UI thread changed the list: look again
+        }
+
+        public static bool seen(string message)
+        {
+            lock (closing) return messages.Contains(message);
         }
 
         //the screen of type T that is showing
         public static T form<T>() where T : Form
         {
-            return Application.OpenForms.OfType<T>().Last(f => f.Visible);
+            T form = Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
+            if (form == null) throw new InvalidOperationException(typeof(T).Name + " is not showing; messages: " + string.Join(" | ", messages));
+            return form;
         }
 
         public static T control<T>(Form form, string name) where T : Control
@@ -115,6 +150,33 @@ namespace HydroProcessor.Tests
         public static List<string[]> csv(string folder, string name)
         {
             return File.ReadAllLines(Path.Combine(folder, name)).Select(l => l.Split(',')).ToList();
+        }
+    }
+
+    //A file of the input folder made a named pipe, so that the program waits while it reads it: the text goes in,
+    //from another process (Mono refuses a second open of a file within a process), once release is called and, with
+    //patience, the "Please be patient" box has come and gone. opened tells that the program has opened it.
+    class pipe
+    {
+        string flags = ui.temp_folder();
+
+        public pipe(string file)
+        {
+            File.Copy(file, flags + "/text");
+            File.Delete(file);
+            Process.Start("mkfifo", file).WaitForExit();
+            Process.Start("sh", "-c \"exec 3>" + file + "; touch " + flags + "/open; while [ ! -e " + flags + "/go ]; do sleep 0.01; done; cat " + flags + "/text >&3\"");
+        }
+
+        public bool opened { get { return File.Exists(flags + "/open"); } }
+
+        public void release(bool patience)
+        {
+            Task.Run(() =>
+            {
+                while (patience && (!ui.seen(ui.patience) || ui.boxes_open())) Thread.Sleep(10);
+                File.Create(flags + "/go").Dispose();
+            });
         }
     }
 }
