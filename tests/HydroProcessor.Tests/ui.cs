@@ -15,8 +15,8 @@ using Xunit;
 
 namespace HydroProcessor.Tests
 {
-    //Drives the program's screens. A test body runs on its own UI thread, where a timer closes the message
-    //boxes that the screens open (Mono's MessageBoxForm) and keeps their texts in messages.
+    //Drives the program's screens. Test bodies run on one UI thread, where a timer closes the message boxes
+    //that the screens open (Mono's MessageBoxForm) and keeps their texts in messages.
     static class ui
     {
         public static List<string> messages = new List<string>();
@@ -53,8 +53,11 @@ namespace HydroProcessor.Tests
                 Application.DoEvents();   //takes the quit that an earlier test's Application.Exit left
                 try { body(); }
                 catch (Exception e) { error = e; }
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
-                done.Set();
+                finally
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    done.Set();
+                }
             });
             done.WaitOne();
             if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
