@@ -116,8 +116,8 @@ namespace WMOST
             if (water_row_exists == false)
             {
                 //get all the pls in catchment that are valid
-                List<string> PLS_ids = new List<string>();
-                mymodel.uci.pls_dict.TryGetValue(mymodel.subbasin_id.ToString(), out PLS_ids);
+                List<string> PLS_ids;
+                if (!mymodel.uci.pls_dict.TryGetValue(mymodel.subbasin_id.ToString(), out PLS_ids)) PLS_ids = new List<string>();
                 IDictionary<string, string> pls_names = new Dictionary<string, string>();
                 foreach (string id in PLS_ids)
                 {
@@ -127,7 +127,7 @@ namespace WMOST
                         hruname = mymodel.uci.dict_hru_name[Int32.Parse(id)];
 
                     }
-                    pls_names.Add(hruname, id);
+                    pls_names[hruname] = id; //several PLS may share a name, or have none
                 }
                 string water_id = "";
                 pls_names.TryGetValue("WATER", out water_id);
@@ -259,7 +259,8 @@ namespace WMOST
                     mymodel.model_hrus[i].agg_hru_name == null)
                 {
                     mymodel.model_hrus.RemoveAt(i);
-                    break;
+                    i--;
+                    continue;
                 }
 
                 if (mymodel.model_hrus[i].pls_id == null)

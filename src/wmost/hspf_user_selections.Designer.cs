@@ -83,7 +83,7 @@ namespace WMOST
 
             mymodel.calc_hru();
             string resultsbox = log(mymodel.subbasin_id.ToString());
-            write_log(mymodel.uci.outputfolder, int.Parse(mymodel.subbasin_id.ToString()), resultsbox);
+            if (!write_log(mymodel.uci.outputfolder, int.Parse(mymodel.subbasin_id.ToString()), resultsbox)) return;
             // this creates the metadata document
             if (mymodel.database_output == "Hydrology")
                 HydroProcessor.export.write_metadata(mymodel.subbasin_id, mymodel.uci.outputfolder, false, false);
@@ -95,7 +95,7 @@ namespace WMOST
             System.Windows.Forms.Application.Exit();
         }
 
-        public void write_log(string outputfolder, int subbasin_id, string log)
+        public bool write_log(string outputfolder, int subbasin_id, string log)
         {
             try
             {
@@ -106,12 +106,14 @@ namespace WMOST
                 sb.AppendLine("Date and time of model run: " + DateTime.Now.ToString() + Environment.NewLine + Environment.NewLine);
                 sb.Append(log);
                 System.IO.File.WriteAllText(path, sb.ToString());
+                return true;
             }
             catch (System.IO.IOException)
             {
                 System.Windows.Forms.MessageBox.Show("Disk space is full or an output file is open, please clear disk space, close open files, or export outputs to another disk.");
                 System.Windows.Forms.MessageBox.Show("The application will now close.");
                 System.Windows.Forms.Application.Exit();
+                return false;
             }
         }
 

@@ -44,9 +44,11 @@ namespace wmost
             e.Cancel = true;
             foreach (Form box in boxes)
                 box.BeginInvoke((MethodInvoker)box.Close);
+            //the box's thread changes the open forms while they are read: then read them again
+            Func<bool> open = () => { try { return boxes.Any(box => Application.OpenForms.Cast<Form>().Contains(box)); } catch (InvalidOperationException) { return true; } };
             BeginInvoke((MethodInvoker)delegate
             {
-                while (boxes.Any(box => Application.OpenForms.Cast<Form>().Contains(box)))
+                while (open())
                 {
                     Application.DoEvents();
                     System.Threading.Thread.Sleep(10);

@@ -16,6 +16,13 @@ namespace HydroProcessor.Tests
     {
         static double number(string text) { return double.Parse(text, CultureInfo.InvariantCulture); }
 
+        //adds lines to the SCHEMATIC of the model.uci in folder
+        static void schematic(string folder, params string[] lines)
+        {
+            string uci = Path.Combine(folder, "model.uci");
+            File.WriteAllText(uci, File.ReadAllText(uci).Replace("END SCHEMATIC", string.Join("\n", lines) + "\nEND SCHEMATIC"));
+        }
+
         //types a value into a cell of the HRU table, as the user does
         static void type(DataGridView grid, int row, int column, object value)
         {
@@ -112,13 +119,17 @@ namespace HydroProcessor.Tests
             Assert.Equal((-0.001 + 0.0007) / 2, number(adjustment[1][2]), 9);
         }
 
-        //HSPF setup -> batch -> both subbasins, EST, 1/1/2000 to 1/2/2000, latitude 41.5 -> developed HRUs LOW (0.2)
-        //and HIGH (0.6), the default row deleted -> Submit (and Cancel while subbasin 1 waits on its ls_101.txt)
-        static string walk_batch(bool cancel)
+        const string complete = "Processing is complete, the application will close.";
+
+        //HSPF setup -> batch -> every subbasin, EST, 1/1/2000 to 1/2/2000, latitude 41.5 -> developed HRUs LOW (0.2)
+        //and HIGH (0.6), the default row deleted -> Submit (and Cancel while subbasin 1 waits on its ls_111.txt, which
+        //no other subbasin reads), until a message starting with last_message; edit_input changes the sample first
+        static string walk_batch(bool cancel, string last_message = complete, Action<string> edit_input = null)
         {
             string input = ui.sample("hspf");
             string output = ui.temp_folder();
-            pipe ls_101 = new pipe(Path.Combine(input, "ls_101.txt"));
+            if (edit_input != null) edit_input(input);
+            pipe ls_111 = new pipe(Path.Combine(input, "ls_111.txt"));
             ui.run(() =>
             {
                 hspf_form setup = new hspf_form(new hspf_model());
@@ -143,14 +154,16 @@ namespace HydroProcessor.Tests
                 Assert.Equal(new object[] { "LOW", "HIGH" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells[0].Value));
                 ui.click(developed, "hru_select_next");
                 ui.click(ui.form<hspf_batch_model_run>(), "s_submit_overview");
+                ui.patience_gone();
                 if (cancel)
                 {
-                    //subbasin 1 is being read: Cancel, which takes effect before the next subbasin
-                    ui.wait_for(() => ls_101.opened);
+                    //subbasin 1 is being read: Cancel, which takes effect before the next subbasin (while the box was up, the
+                    //screen took no clicks)
+                    ui.wait_for(() => ls_111.opened);
                     ui.click(ui.form<hspf_batch_processing>(), "btn_cancel");
                 }
-                ls_101.release(true);
-                ui.wait_for(() => ui.seen("Processing is complete, the application will close."));
+                ls_111.release(true);
+                ui.wait_for(() => ui.seen(m => m.StartsWith(last_message)));
             });
             return output;
         }
@@ -170,15 +183,31 @@ namespace HydroProcessor.Tests
             Assert.True(File.Exists(Path.Combine(output, "Subbasin_1_RechargeAdjustment.csv")));
             Assert.False(File.Exists(Path.Combine(output, "Subbasin_2_RechargeAdjustment.csv")));
 
-            string cancelled = walk_batch(true);
+            string cancelled = walk_batch(true, "Processing was cancelled, the application will close.");
             Assert.True(File.Exists(Path.Combine(cancelled, "Subbasin_1_Hydrology.csv")));
             Assert.False(File.Exists(Path.Combine(cancelled, "Subbasin_2_Hydrology.csv")));
+
+            //ls_104.txt of subbasin 2 ends at 1/2/2000 05:00: the failure is reported, not the completion
+            string failed = walk_batch(false, "Processing failed: ", input => File.WriteAllLines(Path.Combine(input, "ls_104.txt"), File.ReadAllLines(Path.Combine(input, "ls_104.txt")).Take(30)));
+            Assert.DoesNotContain(complete, ui.messages);
+            Assert.True(File.Exists(Path.Combine(failed, "Subbasin_1_Hydrology.csv")));
+            Assert.False(File.Exists(Path.Combine(failed, "Subbasin_2_Hydrology.csv")));
+
+            //subbasins without an impervious segment: 3 has DEVELOPED 105, whose developed HRUs then have no ILS, and 4 has
+            //no developed segment, so all its segments are HRUs of their own
+            string pervious = walk_batch(false, complete, input => schematic(input, "PERLND 101 1.0 RCHRES 3 1", "PERLND 105 1.0 RCHRES 3 1", "PERLND 102 1.0 RCHRES 4 1", "PERLND 103 1.0 RCHRES 4 1"));
+            hydrology = ui.csv(pervious, "Subbasin_3_Hydrology.csv");
+            Assert.Equal("Timestamp,UTC_OFFSET,Ru_101,Ru_109,Ru_110,Re_101,Re_109,Re_110,PREC,TEMP,PET,MODEL_ID,SUB_ID", string.Join(",", hydrology[0]));
+            Assert.Equal(new[] { 0.4 * 0.04, 0.8 * 0.04 }, hydrology[6].Skip(3).Take(2).Select(number).ToArray());
+            Assert.Equal("Timestamp,UTC_OFFSET,Ru_102,Ru_103,Re_102,Re_103,PREC,TEMP,PET,MODEL_ID,SUB_ID", string.Join(",", ui.csv(pervious, "Subbasin_4_Hydrology.csv")[0]));
         }
 
         [Fact]
         public void refusals_give_their_message_and_leave_the_screen_as_it_was()
         {
             string input = ui.sample("hspf");
+            //subbasin 1 also drains a second FOREST segment, 102
+            schematic(input, "PERLND 102                       10.0     RCHRES   1      1");
             ui.run(() =>
             {
                 hspf_form setup = new hspf_form(new hspf_model());
@@ -203,7 +232,7 @@ namespace HydroProcessor.Tests
 
                 hspf_indicate_hrulist hrus = ui.form<hspf_indicate_hrulist>();
                 DataGridView grid = ui.control<DataGridView>(hrus, "dataGridView1");
-                type(grid, 0, 2, 102);
+                type(grid, 0, 2, 104);
                 Assert.Equal("The PLS ID you entered is not valid for the selected subbasin.", ui.messages.Last());
                 Assert.Null(hrus.mymodel.model_hrus[0].pls_id);
                 type(grid, 0, 2, 105);
@@ -212,6 +241,9 @@ namespace HydroProcessor.Tests
                 Assert.Empty(Application.OpenForms.OfType<hspf_enter_time_period>());
                 type(grid, 0, 6, 0.5);
                 ui.click(hrus, "b_next");
+
+                //the table had no WATER row: Next adds the subbasin's WATER segment
+                Assert.Contains(hrus.mymodel.model_hrus, h => h.hru_name == "WATER" && h.pls_id == 103);
 
                 hspf_enter_time_period period = ui.form<hspf_enter_time_period>();
                 period.start_date.Text = "12/31/1999";
@@ -223,9 +255,11 @@ namespace HydroProcessor.Tests
         }
 
         [Fact]
-        public void batch_refuses_a_latitude_of_0()
+        public void batch_refuses_a_latitude_of_0_and_a_segment_without_a_name()
         {
             string input = ui.sample("hspf");
+            //subbasin 1 drains a second DEVELOPED segment, 106, and subbasin 2 a segment that GEN-INFO does not name
+            schematic(input, "PERLND 106 1.0 RCHRES 1 1", "PERLND 107 1.0 RCHRES 2 1");
             ui.run(() =>
             {
                 hspf_form setup = new hspf_form(new hspf_model());
@@ -243,6 +277,14 @@ namespace HydroProcessor.Tests
                 ui.click(batch, "hru_select_next");
                 Assert.Equal("Please enter a valid latitude. For batch processing, use the latitude in decimal degrees for the center of the watershed.", ui.messages.Single());
                 Assert.Empty(Application.OpenForms.OfType<hspf_developed_hru>());
+                batch.latitude.Text = "41.5";
+                ui.click(batch, "hru_select_next");
+                Assert.Equal("An unnamed HRU was encountered: HRU number 107 in subbasin number 2. Please add this HRU to the .uci file prior to processing this subbasin.", ui.messages.Last());
+                Assert.Empty(Application.OpenForms.OfType<hspf_developed_hru>());
+                //without subbasin 2 Next goes on, and the developed HRUs of subbasin 1 are made of its first DEVELOPED segment
+                ui.control<DataGridView>(batch, "sub_datagrid").Rows[1].Cells[1].Value = false;
+                ui.click(batch, "hru_select_next");
+                Assert.Equal("105", ui.form<hspf_developed_hru>().pls_ils_lut["1"].Item2);
             });
         }
 

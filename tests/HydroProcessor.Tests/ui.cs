@@ -95,7 +95,24 @@ namespace HydroProcessor.Tests
 
         public static bool seen(string message)
         {
-            lock (closing) return messages.Contains(message);
+            return seen(m => m == message);
+        }
+
+        public static bool seen(Func<string, bool> message)
+        {
+            lock (closing) return messages.Any(message);
+        }
+
+        //Waits for the "Please be patient" box that another thread shows to come and go, without taking the UI thread's
+        //events meanwhile: Mono's X11 can crash when one thread reads events while another creates a window.
+        public static void patience_gone()
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!seen(patience) || boxes_open())
+            {
+                if (DateTime.Now > end) throw new TimeoutException("messages: " + string.Join(" | ", messages));
+                Thread.Sleep(10);
+            }
         }
 
         //the screen of type T that is showing
@@ -158,7 +175,8 @@ namespace HydroProcessor.Tests
 
     //A file of the input folder made a named pipe, so that the program waits while it reads it: the text goes in,
     //from another process (Mono refuses a second open of a file within a process), once release is called and, with
-    //patience, the "Please be patient" box has come and gone. opened tells that the program has opened it.
+    //patience, the "Please be patient" box has come and gone. opened tells that the program has opened it. The writer
+    //gives up after two minutes, so that a test that fails before release leaves no process behind.
     class pipe
     {
         string flags = ui.temp_folder();
@@ -168,7 +186,7 @@ namespace HydroProcessor.Tests
             File.Copy(file, flags + "/text");
             File.Delete(file);
             Process.Start("mkfifo", file).WaitForExit();
-            Process.Start("sh", "-c \"exec 3>" + file + "; touch " + flags + "/open; while [ ! -e " + flags + "/go ]; do sleep 0.01; done; cat " + flags + "/text >&3\"");
+            Process.Start("timeout", "120 sh -c \"exec 3>" + file + "; touch " + flags + "/open; while [ ! -e " + flags + "/go ]; do sleep 0.01; done; cat " + flags + "/text >&3\"");
         }
 
         public bool opened { get { return File.Exists(flags + "/open"); } }

@@ -109,14 +109,14 @@ namespace HydroProcessor.HSPF_BatchProcessing
             ////Retriving new record for the .uci and dababase output in the model
             //update the dictionary with the new s-b
 
-            List<string> ils_list = new List<string>();
-            mymodel.uci.ils_dict.TryGetValue(entry.Key.ToString(), out ils_list);
+            List<string> ils_list;
+            if (!mymodel.uci.ils_dict.TryGetValue(entry.Key.ToString(), out ils_list)) ils_list = new List<string>();
 
             Tuple<string, string> pls_ils;
             pls_ils_lut.TryGetValue(entry.Key.ToString(), out pls_ils);
 
-            //updating ils
-            int ils = int.Parse(ils_list[0]);
+            //updating ils: a subbasin without IMPLND has none
+            int? ils = ils_list.Count > 0 ? int.Parse(ils_list[0]) : (int?)null;
 
             //HRU properties form text input//
             foreach (var dev_hru in process_developed_hrus)
@@ -126,9 +126,9 @@ namespace HydroProcessor.HSPF_BatchProcessing
               if (pls_ils != null)
               {
                 int _pls = int.Parse(pls_ils.Item2);
-                string hru_name = "DEV";
+                string hru_name;
 
-                mymodel.uci.dict_hru_name.TryGetValue(_pls, out hru_name); //if the key matches the PLS, output the value as the HRU name
+                if (!mymodel.uci.dict_hru_name.TryGetValue(_pls, out hru_name)) hru_name = "DEV"; //if the key matches the PLS, output the value as the HRU name
 
                 h.agg_hru_name = dev_hru.Key.ToString();
                 h.hru_name = hru_name;
@@ -146,7 +146,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
               }
 
 
-              mymodel.model_hrus.Add(h);
+              if (h.pls_id != null) mymodel.model_hrus.Add(h); //no DEV PLS and no ILS: the subbasin has no developed HRU
             }
 
             if (pls_ils != null)
@@ -155,12 +155,12 @@ namespace HydroProcessor.HSPF_BatchProcessing
             }
 
             //Adding the undeveloped HRUs with zero EIA//
-            List<string> pls_list = new List<string>();
-            mymodel.uci.pls_dict.TryGetValue(entry.Key.ToString(), out pls_list);
+            List<string> pls_list;
+            if (!mymodel.uci.pls_dict.TryGetValue(entry.Key.ToString(), out pls_list)) pls_list = new List<string>();
 
             foreach (var u_hru in pls_list)
             {
-              if (int.Parse(u_hru) != ils && int.Parse(u_hru) <= ils)
+              if (ils == null || (int.Parse(u_hru) != ils && int.Parse(u_hru) <= ils))
               {
                 hru pls_hru = new hru();
                 string u_hru_name;
@@ -223,7 +223,10 @@ namespace HydroProcessor.HSPF_BatchProcessing
     {
       Thread.Sleep(100);
 
-      if (MessageBox.Show("Processing is complete, the application will close.", "HydroProcessor", MessageBoxButtons.OK) == DialogResult.OK)
+      string message = "Processing is complete, the application will close.";
+      if (e.Error != null) message = "Processing failed: " + e.Error.Message + "\nThe application will close.";
+      else if (e.Cancelled) message = "Processing was cancelled, the application will close.";
+      if (MessageBox.Show(message, "HydroProcessor", MessageBoxButtons.OK) == DialogResult.OK)
       {
         this.Hide();
         Application.Exit();
@@ -233,7 +236,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
     protected void myWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
     {
       int subb_cnt; //to store the number of srbs for processing
-      int loading_bar_hgt = batch_out.Keys.Count;
+      int loading_bar_hgt = batch_out.Count(entry => entry.Value);
 
       progress_bar.Maximum = loading_bar_hgt;
 

@@ -192,9 +192,9 @@ namespace HydroProcessor.HSPF_BatchProcessing
                         
                         batch_out.Add(key0, true); //the bool is not needed here, we just need the key
                         //lets create a list of ils and subsequent pls to pass
-                        List<string> ild = new List<string>();
-                        mymodel.uci.ils_dict.TryGetValue(key0.ToString(), out ild);
-                        string ils = ild[0];
+                        List<string> ild;
+                        if (!mymodel.uci.ils_dict.TryGetValue(key0.ToString(), out ild)) ild = new List<string>();
+                        string ils = ild.FirstOrDefault(); //a subbasin without IMPLND has none
                         List<string> pls2 = new List<string>();
                         mymodel.uci.pls_dict.TryGetValue(key0.ToString(), out pls2);
                         foreach (string pls in pls2)
@@ -204,7 +204,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
 
                             try
                             {
-                                if (landname != "" && landname.Trim() != "DEV" && landname.Substring(0,3) == "DEV") //we should only process developed parts of the watershed
+                                if (landname != "" && landname.Trim() != "DEV" && landname.StartsWith("DEV") && !pls_ils_lut.ContainsKey(key0.ToString())) //we should only process developed parts of the watershed, the first of a subbasin
                                 {
                                     Tuple<string, string> lu = new Tuple<string, string>(ils, pls);
                                     pls_ils_lut.Add(key0.ToString(), lu);

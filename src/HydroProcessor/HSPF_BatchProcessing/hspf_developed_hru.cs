@@ -126,7 +126,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
                         if (subbasin.Value)
                         {
                             List<string> ils_list;
-                            mymodel.uci.ils_dict.TryGetValue(subbasin.Key.ToString(), out ils_list);
+                            if (!mymodel.uci.ils_dict.TryGetValue(subbasin.Key.ToString(), out ils_list)) ils_list = new List<string>();
                             foreach (KeyValuePair<string, decimal> developed in process_developed_hrus)
                             {
                                 foreach (string ils_id in ils_list)
