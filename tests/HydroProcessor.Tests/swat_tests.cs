@@ -45,6 +45,7 @@ namespace HydroProcessor.Tests
                 dates.end_date.Text = "1/3/2001";
                 ui.click(dates, "s_submit_date");
                 ui.click(ui.form<swat_model_run>(), "s_submit_overview");
+                ui.form<main_form>();
             });
             return output;
         }
@@ -75,12 +76,16 @@ namespace HydroProcessor.Tests
             Assert.Contains("Processing is complete", ui.messages);
         }
     
-        //SWAT setup -> batch -> both subbasins, EST, 12/28/2000 to 1/3/2001 -> Submit. To cancel, output.hru is a
-        //pipe that holds the reading of subbasin 1 until Cancel has been clicked.
-        static string walk_batch(bool cancel)
+        const string complete = "Processing is complete, the application will close.";
+
+        //SWAT setup -> batch -> both subbasins, EST, 12/28/2000 to 1/3/2001 -> Submit, until a message starting with
+        //last_message. To cancel, output.hru is a pipe that holds the reading of subbasin 1 until Cancel has been clicked.
+        //edit_input changes the sample first.
+        static string walk_batch(bool cancel, string last_message = complete, Action<string> edit_input = null)
         {
             string input = ui.sample("swat");
             string output = ui.temp_folder();
+            if (edit_input != null) edit_input(input);
             pipe output_hru = cancel ? new pipe(Path.Combine(input, "output.hru")) : null;
             ui.run(() =>
             {
@@ -102,7 +107,7 @@ namespace HydroProcessor.Tests
                     ui.click(ui.form<swat_batch_processing>(), "btn_cancel");
                     output_hru.release(false);
                 }
-                ui.wait_for(() => ui.seen("Processing is complete, the application will close."));
+                ui.wait_for(() => ui.seen(m => m.StartsWith(last_message)));
             });
             return output;
         }
@@ -125,9 +130,16 @@ namespace HydroProcessor.Tests
             //subbasin 2's forest HRU is its HRU 1 (HRU 4 of the watershed): 12% of 12.4 mm runs off on 12/28/2000
             Assert.Equal(Math.Round((12.4 * 0.12 + 0.50) / mm_day, 6), number(ui.csv(output, "Subbasin_2_Hydrology.csv")[1][2]), 6);
 
-            string cancelled = walk_batch(true);
+            string cancelled = walk_batch(true, "Processing was cancelled, the application will close.");
             Assert.True(File.Exists(Path.Combine(cancelled, "Subbasin_1_Hydrology.csv")));
             Assert.False(File.Exists(Path.Combine(cancelled, "Subbasin_2_Hydrology.csv")));
+
+            //SWAT prints asterisks for the rain of subbasin 2's first HRU on 12/28/2000: the failure is reported, not the completion
+            string failed = walk_batch(false, "Processing failed: ", input => File.WriteAllText(Path.Combine(input, "output.hru"),
+                File.ReadAllText(Path.Combine(input, "output.hru")).Replace("FRSD    4 000020001    2    0  363.21000E+01    12.400", "FRSD    4 000020001    2    0  363.21000E+01**********")));
+            Assert.DoesNotContain(complete, ui.messages);
+            Assert.True(File.Exists(Path.Combine(failed, "Subbasin_1_Hydrology.csv")));
+            Assert.False(File.Exists(Path.Combine(failed, "Subbasin_2_Hydrology.csv")));
         }
     
         [Fact]
@@ -231,6 +243,13 @@ namespace HydroProcessor.Tests
                 Assert.Equal("Please enter a valid start and end date.", ui.messages.Last());
                 Assert.Empty(Application.OpenForms.OfType<swat_model_run>());
                 Assert.Equal(5, ui.messages.Count);
+
+                //back to the HRUs after a .sol file of the subbasin went missing
+                File.Delete(Path.Combine(input, "000010002.sol"));
+                ui.click(dates, "b_back_date");
+                ui.click(ui.form<swat_select_hru>(), "hru_select_next");
+                Assert.Equal("One or more .sol files are missing for this subbasin, you must return to the subbasin selection screen and add these files to your selected input folder before you can proceed.", ui.messages.Last());
+                Assert.Empty(Application.OpenForms.OfType<swat_select_date>().Where(f => f.Visible));
             });
         }
 

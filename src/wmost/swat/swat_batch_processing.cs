@@ -165,7 +165,10 @@ namespace WMOST.SWAT
         protected void myWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             Thread.Sleep(100); //just for display purpose only.
-            if(MessageBox.Show("Processing is complete, the application will close.", "HydroProcessor", MessageBoxButtons.OK) == DialogResult.OK)
+            string message = "Processing is complete, the application will close.";
+            if (e.Error != null) message = "Processing failed: " + e.Error.Message + "\nThe application will close.";
+            else if (e.Cancelled) message = "Processing was cancelled, the application will close.";
+            if(MessageBox.Show(message, "HydroProcessor", MessageBoxButtons.OK) == DialogResult.OK)
             {
                 this.Hide();
                 Application.Exit();

@@ -67,7 +67,7 @@ namespace WMOST.SWAT
             submit.Hide();
             wmost.main_form back = new wmost.main_form();
             back.Show();
-            this.Close();
+            this.Hide(); //closing this form exits the application
 
 
         }

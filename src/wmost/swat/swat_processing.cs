@@ -819,7 +819,7 @@ namespace WMOST.SWAT
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Processing SWAT data";
             this.TopMost = true;
-            this.Load += new System.EventHandler(this.swat_processing_Shown);
+            this.Shown += new System.EventHandler(this.swat_processing_Shown);
             this.ResumeLayout(false);
             this.PerformLayout();
         }

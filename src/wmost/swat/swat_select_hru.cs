@@ -136,9 +136,9 @@ namespace WMOST.SWAT
             DateTime enddate = new DateTime();
             Dictionary<int, wmost.load_inputs.hru_agg_method> hrus = new Dictionary<int, wmost.load_inputs.hru_agg_method>();
             //Check to see if any HRUs were selected, if not, provide error message
-            this.maxhru = dict_hru_input.Keys.Max() + 1;
             if (this.clearload == 0)
             {
+                this.maxhru = dict_hru_input.Keys.Max() + 1;
                 hru_datagrid.Sort(hru_datagrid.Columns[1], ListSortDirection.Ascending);
                 foreach (DataGridViewRow row in hru_datagrid.Rows)
                 {
