@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace WMOSTapp
@@ -36,7 +37,7 @@ namespace WMOSTapp
         private void b_next_Click(object sender, EventArgs e)
         {
             DateTime start, end;
-            if (!DateTime.TryParse(start_date.Text, out start) || !DateTime.TryParse(end_date.Text, out end) ||
+            if (!DateTime.TryParse(start_date.Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out start) || !DateTime.TryParse(end_date.Text, CultureInfo.InvariantCulture, DateTimeStyles.None, out end) ||
                 start < mymodel.start_date || end > mymodel.end_date || end <= start)
             {
                 MessageBox.Show("Please enter a valid start and end date.");

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -23,7 +24,7 @@ namespace WMOSTapp
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine(head);
                 foreach (time_series_calc ts in mymodel.dict_ts.Values.OrderBy(ts => ts.date_time))
-                    sb.AppendLine(ts.date_time.ToString() + utc_offset + string.Concat(values(ts).Select(v => "," + Math.Round(v, 6).ToString())));
+                    sb.AppendLine(ts.date_time.ToString() + utc_offset + string.Concat(values(ts).Select(v => "," + Math.Round(v, 6).ToString(CultureInfo.InvariantCulture))));
                 File.WriteAllText(prefix + name, sb.ToString());
             };
 
@@ -39,8 +40,8 @@ namespace WMOSTapp
             foreach (int id in ids)
             {
                 agg_hru a = mymodel.dict_agg_hrus[id];
-                characteristics.AppendLine(id + "," + Math.Round(a.kgw.Value, 6) + "," + Math.Round(a.eia.Value, 6) + "," + Math.Round(a.infilt_inphr.Value, 6) + "," + a.hru_name + ",," +
-                    mymodel.dt_user_start.ToString("MM/dd/yyyy") + "," + mymodel.dt_user_end.ToString("MM/dd/yyyy") + "," + mymodel.latitude + ",,,,,");
+                characteristics.AppendLine(id + "," + Math.Round(a.kgw.Value, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(a.eia.Value, 6).ToString(CultureInfo.InvariantCulture) + "," + Math.Round(a.infilt_inphr.Value, 6).ToString(CultureInfo.InvariantCulture) + "," + a.hru_name + ",," +
+                    mymodel.dt_user_start.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "," + mymodel.dt_user_end.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "," + mymodel.latitude.ToString(CultureInfo.InvariantCulture) + ",,,,,");
             }
             File.WriteAllText(prefix + "Characteristics.csv", characteristics.ToString());
 

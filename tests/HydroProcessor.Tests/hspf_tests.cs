@@ -31,14 +31,16 @@ namespace HydroProcessor.Tests
         }
 
         //main window -> HSPF setup -> subbasin 1 at 41.5 -> its FOREST, WATER and DEVELOPED rows; DEVELOPED gets the
-        //impervious segment at EIA 0.3, and FOREST and DEVELOPED the aggregate name URBAN -> 1/1/2000 to 1/2/2000 -> Process
-        static string walk_one_subbasin(string database_output)
+        //impervious segment at EIA 0.3, and FOREST and DEVELOPED the aggregate name URBAN -> 1/1/2000 to 1/2/2000 -> Process,
+        //on a machine of the given culture
+        static string walk_one_subbasin(string database_output, string culture = null)
         {
             string input = ui.sample("hspf");
             string output = ui.temp_folder();
             pipe ls_101 = new pipe(Path.Combine(input, "ls_101.txt"));
             ui.run(() =>
             {
+                if (culture != null) System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
                 wmost.main_form start = new wmost.main_form();
                 start.Show();
                 ui.click(start, "b_hspf");
@@ -49,7 +51,7 @@ namespace HydroProcessor.Tests
                 ui.click(setup, "b_subbasin");
                 hspf_select_latlong subbasin = ui.form<hspf_select_latlong>();
                 ui.control<ComboBox>(subbasin, "cb_subbasin").SelectedItem = "1";
-                ui.control<TextBox>(subbasin, "latitude").Text = "41.5";
+                ui.control<TextBox>(subbasin, "latitude").Text = 41.5.ToString();
                 ui.click(subbasin, "b_next");
                 hspf_indicate_hrulist hrus = ui.form<hspf_indicate_hrulist>();
                 DataGridView grid = ui.control<DataGridView>(hrus, "dataGridView1");
@@ -92,6 +94,11 @@ namespace HydroProcessor.Tests
             Assert.True(File.Exists(Path.Combine(output, "Subbasin_1_Metadata.csv")));
             Assert.Single(Directory.GetFiles(output, "*.log"));
             Assert.False(File.Exists(Path.Combine(output, "Subbasin_1_Loadings_TN.csv")));
+
+            //on a machine that writes decimal commas and days first, the files keep their columns and the dates read month first
+            string comma = walk_one_subbasin("Hydrology", "de-DE");
+            Assert.Equal(row.Skip(1).ToArray(), ui.csv(comma, "Subbasin_1_Hydrology.csv")[6].Skip(1).ToArray());
+            Assert.Equal(characteristics[2], ui.csv(comma, "Subbasin_1_Characteristics.csv")[2]);
         }
 
         [Fact]

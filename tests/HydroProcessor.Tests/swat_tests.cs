@@ -16,13 +16,15 @@ namespace HydroProcessor.Tests
 
         static double number(string text) { return double.Parse(text, CultureInfo.InvariantCulture); }
 
-        //main window -> SWAT setup -> subbasin 1 -> HRUs 2 and 3 aggregated as URBAN -> 12/28/2000 to 1/3/2001 -> Submit
-        static string walk_one_subbasin(string database_output)
+        //main window -> SWAT setup -> subbasin 1 -> HRUs 2 and 3 aggregated as URBAN -> 12/28/2000 to 1/3/2001 -> Submit,
+        //on a machine of the given culture; the main window then shows again
+        static string walk_one_subbasin(string database_output, string culture = null)
         {
             string input = ui.sample("swat");
             string output = ui.temp_folder();
             ui.run(() =>
             {
+                if (culture != null) System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
                 main_form start = new main_form();
                 start.Show();
                 ui.click(start, "b_swat");
@@ -74,6 +76,11 @@ namespace HydroProcessor.Tests
             Assert.True(File.Exists(Path.Combine(output, "Subbasin_1_Metadata.csv")));
             Assert.Single(Directory.GetFiles(output, "Subbasin_1_*.log"));
             Assert.Contains("Processing is complete", ui.messages);
+
+            //on a machine that writes decimal commas and days first, the files keep their columns and the dates read month first
+            string comma = walk_one_subbasin("Hydrology", "de-DE");
+            Assert.Equal(first.Skip(1).ToArray(), ui.csv(comma, "Subbasin_1_Hydrology.csv")[1].Skip(1).ToArray());
+            Assert.Equal(characteristics[2], ui.csv(comma, "Subbasin_1_Characteristics.csv")[2]);
         }
     
         const string complete = "Processing is complete, the application will close.";

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -51,11 +52,13 @@ namespace HydroProcessor.Tests
             {
                 lock (closing) messages.Clear();
                 Application.DoEvents();   //takes the quit that an earlier test's Application.Exit left
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
                 try { body(); }
                 catch (Exception e) { error = e; }
                 finally
                 {
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Dispose();
+                    Thread.CurrentThread.CurrentCulture = culture;   //a test may run the screens in another culture
                     done.Set();
                 }
             });

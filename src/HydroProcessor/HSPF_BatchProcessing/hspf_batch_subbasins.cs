@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -108,7 +109,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
                 return;
             }
 
-            if (DateTime.TryParse(sdate, out sdate_val))
+            if (DateTime.TryParse(sdate, CultureInfo.InvariantCulture, DateTimeStyles.None, out sdate_val)) //month/day/year, as the label asks
             {
                 if(sdate_val >= mymodel.start_date)
                 { dt_check1 = 0; }
@@ -118,7 +119,7 @@ namespace HydroProcessor.HSPF_BatchProcessing
             else
             { dt_check1 = 1; }
 
-            if (DateTime.TryParse(edate, out edate_val))
+            if (DateTime.TryParse(edate, CultureInfo.InvariantCulture, DateTimeStyles.None, out edate_val))
             {
                 if (edate_val <= mymodel.end_date)
                 { dt_check2 = 0; }
@@ -226,8 +227,8 @@ namespace HydroProcessor.HSPF_BatchProcessing
                 hrs.batch_out = batch_out;
                 hrs.mymodel = mymodel;
                 hrs.mymodel.latitude = float.Parse(latitude.Text);
-                hrs.mymodel.dt_user_start = DateTime.Parse(start_date.Text);
-                hrs.mymodel.dt_user_end = DateTime.Parse(end_date.Text);
+                hrs.mymodel.dt_user_start = DateTime.Parse(start_date.Text, CultureInfo.InvariantCulture);
+                hrs.mymodel.dt_user_end = DateTime.Parse(end_date.Text, CultureInfo.InvariantCulture);
 
                 hrs.Show();
                 this.Hide();

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text;
 using System.IO;
 using System.Collections.Generic;
@@ -290,18 +291,18 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string += "," + data.ru.ToString();
-                            recharge_string = recharge_string + "," + data.re.ToString();
+                            ru_string += "," + data.ru.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string += "," + data.ru.ToString();
-                            recharge_string = recharge_string + "," + data.re.ToString();
-                            String weather_snip = "," + data.PREC.ToString() + "," + data.TMP_AV.ToString() 
-                                + "," + data.PET.ToString();
+                            ru_string += "," + data.ru.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re.ToString(CultureInfo.InvariantCulture);
+                            String weather_snip = "," + data.PREC.ToString(CultureInfo.InvariantCulture) + "," + data.TMP_AV.ToString(CultureInfo.InvariantCulture) 
+                                + "," + data.PET.ToString(CultureInfo.InvariantCulture);
                             ru_string += recharge_string + weather_snip;
                         }
                     }
@@ -384,7 +385,7 @@ namespace WMOST.SWAT
                             aggs_out.TryGetValue(ts_hru_pair, out data);
                             
                             ru_string += "," ;
-                            recharge_string = recharge_string + "," + data.re.ToString();
+                            recharge_string = recharge_string + "," + data.re.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -392,7 +393,7 @@ namespace WMOST.SWAT
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
                             
-                            recharge_string = recharge_string + "," + data.re.ToString();
+                            recharge_string = recharge_string + "," + data.re.ToString(CultureInfo.InvariantCulture);
                             ru_string = recharge_string;
                         }
                     }
@@ -421,9 +422,9 @@ namespace WMOST.SWAT
 
             string header = "HRU_ID,KGW,EIA,INFILT,HRU_NAME,ACRES,START_DATE,END_DATE,LAT_MODEL,MODEL_ID,SUB_ID,HUC_ID,LATITUDE,LONGITUDE";
             string subbasin = subbasin_id.ToString();
-            string model_start_date = start_date.ToString("MM/dd/yyyy");
-            string model_end_date = end_date.ToString("MM/dd/yyyy");
-            string model_latitude = latitude.ToString();
+            string model_start_date = start_date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            string model_end_date = end_date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            string model_latitude = latitude.ToString(CultureInfo.InvariantCulture);
             sb.AppendLine(header);
             List<y<int, string, double, double, double>> hss = agg_hrus.GroupBy(pair => new x<int, string>(pair.Value.hru_id, pair.Value.agg_hru))
                             .OrderBy(g => g.Key.num)
@@ -435,8 +436,8 @@ namespace WMOST.SWAT
                 string hru_name = hs.agg_hru_name;
 
                 //Append data to output file
-                sb.AppendLine(hs.num + "," + hs.kgw + "," + hs.EIA + "," + hs.infilt + "," + hru_name + "," + ","
-                        + start_date + "," + end_date + "," + latitude + "," + "," + "," + "," + "," + "");
+                sb.AppendLine(hs.num + "," + hs.kgw.ToString(CultureInfo.InvariantCulture) + "," + hs.EIA.ToString(CultureInfo.InvariantCulture) + "," + hs.infilt.ToString(CultureInfo.InvariantCulture) + "," + hru_name + "," + ","
+                        + model_start_date + "," + model_end_date + "," + model_latitude + "," + "," + "," + "," + "," + "");
             }
             File.WriteAllText(output_file_path, sb.ToString());
         }
@@ -529,16 +530,16 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tn.ToString();
-                            recharge_string = recharge_string + "," + data.re_tn.ToString();
+                            ru_string = ru_string + "," + data.ru_tn.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tn.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tn.ToString();
-                            recharge_string = recharge_string + "," + data.re_tn.ToString();
+                            ru_string = ru_string + "," + data.ru_tn.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tn.ToString(CultureInfo.InvariantCulture);
                             ru_string += recharge_string;
                         }
                     }
@@ -622,16 +623,16 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tp.ToString();
-                            recharge_string = recharge_string + "," + data.re_tp.ToString();
+                            ru_string = ru_string + "," + data.ru_tp.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tp.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tp.ToString();
-                            recharge_string = recharge_string + "," + data.re_tp.ToString();
+                            ru_string = ru_string + "," + data.ru_tp.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tp.ToString(CultureInfo.InvariantCulture);
                             ru_string += recharge_string;
                         }
                     }
@@ -715,16 +716,16 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tss.ToString();
-                            recharge_string = recharge_string + "," + data.re_tss.ToString();
+                            ru_string = ru_string + "," + data.ru_tss.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tss.ToString(CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> ts_hru_pair = new Tuple<DateTime, int>(ts, hru);
                             hru_data data = new hru_data();
                             aggs_out.TryGetValue(ts_hru_pair, out data);
-                            ru_string = ru_string + "," + data.ru_tss.ToString();
-                            recharge_string = recharge_string + "," + data.re_tss.ToString();
+                            ru_string = ru_string + "," + data.ru_tss.ToString(CultureInfo.InvariantCulture);
+                            recharge_string = recharge_string + "," + data.re_tss.ToString(CultureInfo.InvariantCulture);
                             ru_string += recharge_string;
                         }
                     }

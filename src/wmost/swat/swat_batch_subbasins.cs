@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace WMOST.SWAT
@@ -120,7 +121,7 @@ namespace WMOST.SWAT
                 MessageBox.Show("Please select a timezeone for your watershed.");
                 return;
             }
-            if (DateTime.TryParse(start_date_txt, out start_date_check))
+            if (DateTime.TryParse(start_date_txt, CultureInfo.InvariantCulture, DateTimeStyles.None, out start_date_check)) //month/day/year, as the label asks
             {
                 if (start_date_check >= modelstart)
                 {
@@ -129,7 +130,7 @@ namespace WMOST.SWAT
                 else { st_pass = 1; }
             }
             else { st_pass = 1; }
-            if (DateTime.TryParse(end_date_txt, out end_date_check))
+            if (DateTime.TryParse(end_date_txt, CultureInfo.InvariantCulture, DateTimeStyles.None, out end_date_check))
             {
                 if (end_date_check <= modelend)
                 {
@@ -216,8 +217,8 @@ namespace WMOST.SWAT
             next_form.txt_overview.Text = next_form.txt_overview.Text + Environment.NewLine + Environment.NewLine + "-----------------------------------------------------------";
             next_form.modelstart = modelstart;
             next_form.modelend = modelend;
-            next_form.start_date = DateTime.Parse(start_date.Text);
-            next_form.end_date = DateTime.Parse(end_date.Text);
+            next_form.start_date = DateTime.Parse(start_date.Text, CultureInfo.InvariantCulture);
+            next_form.end_date = DateTime.Parse(end_date.Text, CultureInfo.InvariantCulture);
             next_form.batch_out = batch_outputs;
             next_form.folderpath = folder_path;
             next_form.output_folder_path = output_folder_path;

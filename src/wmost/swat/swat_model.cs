@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Dynamic;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -156,18 +157,18 @@ namespace wmost.swat
             {
                 if (i == 0)
                 {
-                    original_depth = double.Parse(depthstring[i]);
-                    weighted_ksat = double.Parse(ksatstring[i]) * original_depth;
+                    original_depth = double.Parse(depthstring[i], CultureInfo.InvariantCulture);
+                    weighted_ksat = double.Parse(ksatstring[i], CultureInfo.InvariantCulture) * original_depth;
                     total_depth = original_depth;
                 }
                 else
                 {
-                    temp_depth = double.Parse(depthstring[i]);
-                    double ks_temp = double.Parse(ksatstring[i]);
+                    temp_depth = double.Parse(depthstring[i], CultureInfo.InvariantCulture);
+                    double ks_temp = double.Parse(ksatstring[i], CultureInfo.InvariantCulture);
                     original_depth = temp_depth - original_depth;
                     weighted_ksat += (ks_temp * original_depth);
                     total_depth += original_depth;
-                    original_depth = double.Parse(depthstring[i]);
+                    original_depth = double.Parse(depthstring[i], CultureInfo.InvariantCulture);
                 }
             }
             return (weighted_ksat / total_depth);

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.IO;
 using System.Text;
+using System.Globalization;
 using wmost;
 using static wmost.load_inputs;
 using wmost.swat;
@@ -282,17 +283,17 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re, CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re);
-                            string tempprecpet = ", " + Convert.ToString(pair_out.PREC) + "," + Convert.ToString(pair_out.TMP_AV) + "," + Convert.ToString(pair_out.PET);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re, CultureInfo.InvariantCulture);
+                            string tempprecpet = ", " + Convert.ToString(pair_out.PREC, CultureInfo.InvariantCulture) + "," + Convert.ToString(pair_out.TMP_AV, CultureInfo.InvariantCulture) + "," + Convert.ToString(pair_out.PET, CultureInfo.InvariantCulture);
                             lru_order = lru_order + output_string + tempprecpet;
                         }
                     }
@@ -379,14 +380,14 @@ namespace WMOST.SWAT
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
                             lru_order = lru_order + ",";
-                            output_string = output_string + "," + Convert.ToString(pair_out.re);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re, CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re, CultureInfo.InvariantCulture);
                             lru_order = output_string;
                         }
                     }
@@ -424,9 +425,9 @@ namespace WMOST.SWAT
 
             string header = "HRU_ID,KGW,EIA,INFILT,HRU_NAME,ACRES,START_DATE,END_DATE,LAT_MODEL,MODEL_ID,SUB_ID,HUC_ID,LATITUDE,LONGITUDE";
             string model_id = subbasin_id.ToString();
-            string model_start_s = start_date.ToString("MM/dd/yyyy");
-            string model_end_s = end_date.ToString("MM/dd/yyyy");
-            string latitude_s = latitude.ToString();
+            string model_start_s = start_date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            string model_end_s = end_date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+            string latitude_s = latitude.ToString(CultureInfo.InvariantCulture);
             output_distribute.AppendLine(header);
 
             var hrus = agg_hrus.GroupBy(pair => new x<int, string>(pair.Value.hru_id, pair.Value.agg_hru))
@@ -436,8 +437,8 @@ namespace WMOST.SWAT
             foreach (var hr in hrus)
             {
                 string name = hr.agg_hru_name;
-                output_distribute.AppendLine(hr.num + "," + hr.kgw + "," + hr.EIA + "," + hr.infilt + "," + name + "," + "," +
-                    start_date + "," + end_date + "," + latitude + ",,,,,");
+                output_distribute.AppendLine(hr.num + "," + hr.kgw.ToString(CultureInfo.InvariantCulture) + "," + hr.EIA.ToString(CultureInfo.InvariantCulture) + "," + hr.infilt.ToString(CultureInfo.InvariantCulture) + "," + name + "," + "," +
+                    model_start_s + "," + model_end_s + "," + latitude_s + ",,,,,");
             }
 
             File.WriteAllText(Charac_Output, output_distribute.ToString());
@@ -527,16 +528,16 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tn);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tn);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tn, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tn, CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tn);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tn);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tn, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tn, CultureInfo.InvariantCulture);
 
                             lru_order = lru_order + output_string;
                         }
@@ -622,16 +623,16 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tp);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tp);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tp, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tp, CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tp);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tp);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tp, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tp, CultureInfo.InvariantCulture);
 
                             lru_order = lru_order + output_string;
                         }
@@ -716,8 +717,8 @@ namespace WMOST.SWAT
                             Tuple<DateTime, int> key3 = new Tuple<DateTime, int>(step, lr_num);
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tss);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tss);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tss, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tss, CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -725,8 +726,8 @@ namespace WMOST.SWAT
                             hru_data pair_out = new hru_data();
                             aggs_out.TryGetValue(key3, out pair_out);
 
-                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tss);
-                            output_string = output_string + "," + Convert.ToString(pair_out.re_tss);
+                            lru_order = lru_order + "," + Convert.ToString(pair_out.ru_tss, CultureInfo.InvariantCulture);
+                            output_string = output_string + "," + Convert.ToString(pair_out.re_tss, CultureInfo.InvariantCulture);
 
                             lru_order = lru_order + output_string;
                         }

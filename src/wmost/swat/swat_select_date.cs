@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 
@@ -50,7 +51,7 @@ namespace WMOST.SWAT
             int end_val = 0;
 
 
-            if (DateTime.TryParse(start_dd, out start_dd_1))
+            if (DateTime.TryParse(start_dd, CultureInfo.InvariantCulture, DateTimeStyles.None, out start_dd_1)) //month/day/year, as the labels ask
             {
                 if (start_dd_1 < modelstart)
                 {
@@ -64,7 +65,7 @@ namespace WMOST.SWAT
                 start_val = 1;
             }
 
-            if (DateTime.TryParse(end_dd, out end_dd_1))
+            if (DateTime.TryParse(end_dd, CultureInfo.InvariantCulture, DateTimeStyles.None, out end_dd_1))
             {
                 if (end_dd_1 > modelend)
                 {
@@ -109,8 +110,8 @@ namespace WMOST.SWAT
 
                 g.modelstart = modelstart;
                 g.modelend = modelend;
-                g.start_date = DateTime.Parse(start_date.Text);
-                g.end_date = DateTime.Parse(end_date.Text);
+                g.start_date = DateTime.Parse(start_date.Text, CultureInfo.InvariantCulture);
+                g.end_date = DateTime.Parse(end_date.Text, CultureInfo.InvariantCulture);
                 g.hrus_process = hrus;
                 g.folderpath = folderpath;
                 g.output_folder_path = output_folder_path;
