@@ -45,49 +45,6 @@ namespace wmost
             public List<string> ksatstring = new List<string>();
         }
 
-        //group keys: h and x are used in GroupBy, so they compare by value
-        public class h<T>
-        {
-            public T num;
-            public h(T num) { this.num = num; }
-            public override bool Equals(object obj)
-            {
-                h<T> other = obj as h<T>;
-                return other != null && EqualityComparer<T>.Default.Equals(num, other.num);
-            }
-            public override int GetHashCode() { return EqualityComparer<T>.Default.GetHashCode(num); }
-        }
-
-        public class x<T1, T2>
-        {
-            public T1 num;
-            public T2 agg_hru_name;
-            public x(T1 num, T2 agg_hru_name) { this.num = num; this.agg_hru_name = agg_hru_name; }
-            public override bool Equals(object obj)
-            {
-                x<T1, T2> other = obj as x<T1, T2>;
-                return other != null && EqualityComparer<T1>.Default.Equals(num, other.num) && EqualityComparer<T2>.Default.Equals(agg_hru_name, other.agg_hru_name);
-            }
-            public override int GetHashCode() { return Tuple.Create(num, agg_hru_name).GetHashCode(); }
-        }
-
-        public class y<T1, T2, T3, T4, T5>
-        {
-            public T1 num;
-            public T2 agg_hru_name;
-            public T3 kgw;
-            public T4 EIA;
-            public T5 infilt;
-            public y(T1 num, T2 agg_hru_name, T3 kgw, T4 EIA, T5 infilt)
-            {
-                this.num = num;
-                this.agg_hru_name = agg_hru_name;
-                this.kgw = kgw;
-                this.EIA = EIA;
-                this.infilt = infilt;
-            }
-        }
-
         //value of a "value | NAME : description" line, as in file.cio, .sub and .gw
         private static string swat_value(string filename, string name)
         {

@@ -244,11 +244,11 @@ namespace WMOST.SWAT
                 string header = "Timestamp,UTC_OFFSET,";
                 Dictionary<int, int> key_num = new Dictionary<int, int>();
                 int counter = 0;
-                List<h<int>> hs = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var hs = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                                     .OrderBy(g => g.Key.num)
-                                    .Select(g => new h<int>(g.Key.num))
+                                    .Select(g => new { g.Key.num })
                                     .ToList();
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     key_num.Add(counter, hru_id);
@@ -256,7 +256,7 @@ namespace WMOST.SWAT
                     counter += 1;
                 }
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     header += "Re_" + hru_id + ",";
@@ -344,11 +344,11 @@ namespace WMOST.SWAT
                 string header = "Timestamp,UTC_OFFSET,";
                 Dictionary<int, int> key_num = new Dictionary<int, int>();
 
-                List<h<int>> hs = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var hs = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                                 .OrderBy(g => g.Key.num)
-                                .Select(g => new h<int>(g.Key.num))
+                                .Select(g => new { g.Key.num })
                                 .ToList();
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     header += "Re_" + hru_id + ",";
@@ -426,12 +426,12 @@ namespace WMOST.SWAT
             string model_end_date = end_date.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
             string model_latitude = latitude.ToString(CultureInfo.InvariantCulture);
             sb.AppendLine(header);
-            List<y<int, string, double, double, double>> hss = agg_hrus.GroupBy(pair => new x<int, string>(pair.Value.hru_id, pair.Value.agg_hru))
+            var hss = agg_hrus.GroupBy(pair => new { num = pair.Value.hru_id, agg_hru_name = pair.Value.agg_hru })
                             .OrderBy(g => g.Key.num)
-                            .Select(g => new y<int, string, double, double, double>(g.Key.num, g.Key.agg_hru_name, g.Average(k => k.Value.kgw),
-                                g.Average(a => a.Value.EIA), g.Average(b => b.Value.infilt)))
+                            .Select(g => new { g.Key.num, g.Key.agg_hru_name, kgw = g.Average(k => k.Value.kgw),
+                                EIA = g.Average(a => a.Value.EIA), infilt = g.Average(b => b.Value.infilt) })
                             .ToList();
-            foreach (y<int, string, double, double, double> hs in hss)
+            foreach (var hs in hss)
             {
                 string hru_name = hs.agg_hru_name;
 
@@ -483,12 +483,12 @@ namespace WMOST.SWAT
                 Dictionary<int, int> key_num = new Dictionary<int, int>();
                 int counter = 0;
 
-                List<h<int>> hs = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var hs = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                                     .OrderBy(g => g.Key.num)
-                                    .Select(g => new h<int>(g.Key.num))
+                                    .Select(g => new { g.Key.num })
                                     .ToList();
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     key_num.Add(counter, hru_id);
@@ -496,7 +496,7 @@ namespace WMOST.SWAT
                     counter += 1;
                 }
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     header += "Re_TN_" + hru_id + ",";
@@ -576,12 +576,12 @@ namespace WMOST.SWAT
                 Dictionary<int, int> key_num = new Dictionary<int, int>();
                 int counter = 0;
 
-                List<h<int>> hs = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var hs = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                                     .OrderBy(g => g.Key.num)
-                                    .Select(g => new h<int>(g.Key.num))
+                                    .Select(g => new { g.Key.num })
                                     .ToList();
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     key_num.Add(counter, hru_id);
@@ -589,7 +589,7 @@ namespace WMOST.SWAT
                     counter += 1;
                 }
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     header += "Re_TP_" + hru_id + ",";
@@ -669,12 +669,12 @@ namespace WMOST.SWAT
                 Dictionary<int, int> key_num = new Dictionary<int, int>();
                 int counter = 0;
 
-                List<h<int>> hs = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var hs = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                                     .OrderBy(g => g.Key.num)
-                                    .Select(g => new h<int>(g.Key.num))
+                                    .Select(g => new { g.Key.num })
                                     .ToList();
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     key_num.Add(counter, hru_id);
@@ -682,7 +682,7 @@ namespace WMOST.SWAT
                     counter += 1;
                 }
 
-                foreach (h<int> h in hs)
+                foreach (var h in hs)
                 {
                     int hru_id = h.num;
                     header += "Re_TSS_" + hru_id + ",";

@@ -236,9 +236,9 @@ namespace WMOST.SWAT
                 Dictionary<int, int> lru_index = new Dictionary<int, int>();
                 int ind = 0;
 
-                var lrus = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var lrus = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                    .OrderBy(g => g.Key.num)
-                   .Select(g => new h<int>(g.Key.num)).ToList();
+                   .Select(g => new { g.Key.num }).ToList();
 
                 foreach (var lr in lrus)
                 {
@@ -345,7 +345,7 @@ namespace WMOST.SWAT
                 Dictionary<int, int> lru_index = new Dictionary<int, int>();
                 int ind = 0;
 
-                var lrus = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2)).OrderBy(g => g.Key.num).Select(g => new h<int>(g.Key.num)).ToList();
+                var lrus = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 }).OrderBy(g => g.Key.num).Select(g => new { g.Key.num }).ToList();
                 foreach (var lr in lrus)
                 {
                     int lr_id = lr.num;
@@ -430,9 +430,9 @@ namespace WMOST.SWAT
             string latitude_s = latitude.ToString(CultureInfo.InvariantCulture);
             output_distribute.AppendLine(header);
 
-            var hrus = agg_hrus.GroupBy(pair => new x<int, string>(pair.Value.hru_id, pair.Value.agg_hru))
-                .OrderBy(g => g.Key.num).Select(g => new y<int, string, double, double, double>(g.Key.num, g.Key.agg_hru_name, g.Average(k => k.Value.kgw),
-                    g.Average(a => a.Value.EIA), g.Average(b => b.Value.infilt))).ToList();
+            var hrus = agg_hrus.GroupBy(pair => new { num = pair.Value.hru_id, agg_hru_name = pair.Value.agg_hru })
+                .OrderBy(g => g.Key.num).Select(g => new { g.Key.num, g.Key.agg_hru_name, kgw = g.Average(k => k.Value.kgw),
+                    EIA = g.Average(a => a.Value.EIA), infilt = g.Average(b => b.Value.infilt) }).ToList();
 
             foreach (var hr in hrus)
             {
@@ -484,9 +484,9 @@ namespace WMOST.SWAT
                 Dictionary<int, int> lru_index = new Dictionary<int, int>();
                 int ind = 0;
 
-                var lrus = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var lrus = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                    .OrderBy(g => g.Key.num)
-                   .Select(g => new h<int>(g.Key.num)).ToList();
+                   .Select(g => new { g.Key.num }).ToList();
 
                 foreach (var lr in lrus)
                 {
@@ -578,9 +578,9 @@ namespace WMOST.SWAT
                 Dictionary<int, int> lru_index = new Dictionary<int, int>();
                 int ind = 0;
 
-                var lrus = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var lrus = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                    .OrderBy(g => g.Key.num)
-                   .Select(g => new h<int>(g.Key.num)).ToList();
+                   .Select(g => new { g.Key.num }).ToList();
 
                 foreach (var lr in lrus)
                 {
@@ -672,9 +672,9 @@ namespace WMOST.SWAT
                 Dictionary<int, int> lru_index = new Dictionary<int, int>();
                 int ind = 0;
 
-                var lrus = aggs_out.GroupBy(pair => new h<int>(pair.Key.Item2))
+                var lrus = aggs_out.GroupBy(pair => new { num = pair.Key.Item2 })
                    .OrderBy(g => g.Key.num)
-                   .Select(g => new h<int>(g.Key.num)).ToList();
+                   .Select(g => new { g.Key.num }).ToList();
 
                 foreach (var lr in lrus)
                 {
