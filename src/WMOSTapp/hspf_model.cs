@@ -161,7 +161,7 @@ namespace WMOSTapp
                     ts.agwbs[id] = (1 - e) * (p.agwi - p.agwet);
                     if (loadings)
                     {
-                        ts.RU_TN[id] = (1 - e) * (p.SOQAUL_TN + p.IOQUAL_TN) + e * i.SOQAUL_TN;
+                        ts.RU_TN[id] = (1 - e) * (p.SOQUAL_TN + p.IOQUAL_TN) + e * i.SOQUAL_TN;
                         ts.RE_TN[id] = (1 - e) * p.AOQUAL_TN;
                         ts.RU_TP[id] = (1 - e) * (p.SOQUAL_TP + p.IOQUAL_TP) + e * i.SOQUAL_TP;
                         ts.RE_TP[id] = (1 - e) * p.AOQUAL_TP;
@@ -212,7 +212,7 @@ namespace WMOSTapp
                 r.prec = value("PREC");
                 r.temp = value("AIRTMP");
                 r.pet = value("PET");
-                r.SOQAUL_TN = value("SOQUAL_TN");
+                r.SOQUAL_TN = value("SOQUAL_TN");
                 r.SOQUAL_TP = value("SOQUAL_TP");
                 r.IOQUAL_TN = value("IOQUAL_TN");
                 r.IOQUAL_TP = value("IOQUAL_TP");

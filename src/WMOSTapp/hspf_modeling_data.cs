@@ -46,7 +46,7 @@ namespace WMOSTapp
         public double prec { get; set; }
         public double temp { get; set; }
         public double pet { get; set; }
-        public double SOQAUL_TN { get; set; }
+        public double SOQUAL_TN { get; set; }
         public double SOQUAL_TP { get; set; }
         public double IOQUAL_TN { get; set; }
         public double IOQUAL_TP { get; set; }
@@ -74,14 +74,14 @@ namespace WMOSTapp
             this.agwi = agwi;
             this.agwet = agwet;
         }
-        public ls_time_series(DateTime date_time, double ifwi, double suro, double agwi, double agwet, double SOQAUL_TN, double SOQUAL_TP, double IOQUAL_TN, double IOQUAL_TP, double AOQUAL_TN, double AOQUAL_TP, double SOSED, double IFWO, double AGWO)
+        public ls_time_series(DateTime date_time, double ifwi, double suro, double agwi, double agwet, double SOQUAL_TN, double SOQUAL_TP, double IOQUAL_TN, double IOQUAL_TP, double AOQUAL_TN, double AOQUAL_TP, double SOSED, double IFWO, double AGWO)
         {
             this.date_time = date_time;
             this.ifwi = ifwi;
             this.suro = suro;
             this.agwi = agwi;
             this.agwet = agwet;
-            this.SOQAUL_TN = SOQAUL_TN;
+            this.SOQUAL_TN = SOQUAL_TN;
             this.SOQUAL_TP = SOQUAL_TP;
             this.IOQUAL_TN = IOQUAL_TN;
             this.IOQUAL_TP = IOQUAL_TP;
@@ -91,7 +91,7 @@ namespace WMOSTapp
             this.IFWO = IFWO;
             this.AGWO = AGWO;
         }
-        public ls_time_series(DateTime date_time, double ifwi, double suro, double agwi, double agwet, double ils_suro, double SOQAUL_TN, double SOQUAL_TP, double SOSLD)
+        public ls_time_series(DateTime date_time, double ifwi, double suro, double agwi, double agwet, double ils_suro, double SOQUAL_TN, double SOQUAL_TP, double SOSLD)
         {
             this.date_time = date_time;
             this.ifwi = ifwi;
@@ -99,7 +99,7 @@ namespace WMOSTapp
             this.ils_suro = ils_suro;
             this.agwi = agwi;
             this.agwet = agwet;
-            this.SOQAUL_TN = SOQAUL_TN;
+            this.SOQUAL_TN = SOQUAL_TN;
             this.SOQUAL_TP = SOQUAL_TP;
             this.SOSLD = SOSLD;
         }
